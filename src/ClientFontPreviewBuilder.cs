@@ -222,7 +222,7 @@ namespace EvdaRio
         /// Writes PNG files named "&lt;desDir&gt;&lt;font
         /// name&gt;_&lt;kind&gt;_&lt;W|B&gt;_&lt;size&gt;.png". desDir is prefixed as given, so it
         /// needs its own trailing separator. Returns the error messages, and an empty list means
-        /// every checked render succeeded. Unlike the other overload, a failed render is recorded
+        /// every render succeeded. Unlike the other overload, a failed render is recorded
         /// and the rest still run.
         /// </summary>
         public List<string> Build(string fontFileName, string desDir, string previewText, bool isLatinFont)
@@ -312,35 +312,65 @@ namespace EvdaRio
                     }
                     break;
                 case ".ttf":
-                    // Return values are ignored in this branch, so TTF render failures never reach
-                    // the returned list and a bad TTF still yields an empty list.
                     foreach (var size in _fontSizeList)
                     {
                         string imgFileName = $"{desDir}{Path.GetFileNameWithoutExtension(fontFileName)}_F_W_{size}.png";
-                        _fontImgBuilder.BuildFontImage(fontFileName, imgFileName, "", Color.Black, Color.White, true, size, 96);
+                        var result = _fontImgBuilder.BuildFontImage(fontFileName, imgFileName, "", Color.Black, Color.White, true, size, 96);
+                        if (!string.IsNullOrWhiteSpace(result))
+                        {
+                            buf.Add(fontFileName + " fail: " + result);
+                        }
 
                         imgFileName = $"{desDir}{Path.GetFileNameWithoutExtension(fontFileName)}_F_B_{size}.png";
-                        _fontImgBuilder.BuildFontImage(fontFileName, imgFileName, "", Color.White, Color.Black, true, size, 96);
+                        result = _fontImgBuilder.BuildFontImage(fontFileName, imgFileName, "", Color.White, Color.Black, true, size, 96);
+                        if (!string.IsNullOrWhiteSpace(result))
+                        {
+                            buf.Add(fontFileName + " fail: " + result);
+                        }
 
                         imgFileName = $"{desDir}{Path.GetFileNameWithoutExtension(fontFileName)}_N_W_{size}.png";
-                        _fontImgBuilder.BuildFontImage(fontFileName, imgFileName, "1234567890", Color.Black, Color.White, true, size, 96);
+                        result = _fontImgBuilder.BuildFontImage(fontFileName, imgFileName, "1234567890", Color.Black, Color.White, true, size, 96);
+                        if (!string.IsNullOrWhiteSpace(result))
+                        {
+                            buf.Add(fontFileName + " fail: " + result);
+                        }
 
                         imgFileName = $"{desDir}{Path.GetFileNameWithoutExtension(fontFileName)}_N_B_{size}.png";
-                        _fontImgBuilder.BuildFontImage(fontFileName, imgFileName, "1234567890", Color.White, Color.Black, true, size, 96);
+                        result = _fontImgBuilder.BuildFontImage(fontFileName, imgFileName, "1234567890", Color.White, Color.Black, true, size, 96);
+                        if (!string.IsNullOrWhiteSpace(result))
+                        {
+                            buf.Add(fontFileName + " fail: " + result);
+                        }
 
                         imgFileName = $"{desDir}{Path.GetFileNameWithoutExtension(fontFileName)}_E_W_{size}.png";
-                        _fontImgBuilder.BuildFontImage(fontFileName, imgFileName, EnText, Color.Black, Color.White, true, size, 96);
+                        result = _fontImgBuilder.BuildFontImage(fontFileName, imgFileName, EnText, Color.Black, Color.White, true, size, 96);
+                        if (!string.IsNullOrWhiteSpace(result))
+                        {
+                            buf.Add(fontFileName + " fail: " + result);
+                        }
 
                         imgFileName = $"{desDir}{Path.GetFileNameWithoutExtension(fontFileName)}_E_B_{size}.png";
-                        _fontImgBuilder.BuildFontImage(fontFileName, imgFileName, EnText, Color.White, Color.Black, true, size, 96);
+                        result = _fontImgBuilder.BuildFontImage(fontFileName, imgFileName, EnText, Color.White, Color.Black, true, size, 96);
+                        if (!string.IsNullOrWhiteSpace(result))
+                        {
+                            buf.Add(fontFileName + " fail: " + result);
+                        }
 
                         // Uses the same 100 KB Latin rule as the OTF branch.
                         isLatinFont = new FileInfo(fontFileName).Length <= 102400 || isLatinFont;
                         imgFileName = $"{desDir}{Path.GetFileNameWithoutExtension(fontFileName)}_S_W_{size}.png";
-                        _fontImgBuilder.BuildFontImage(fontFileName, imgFileName, isLatinFont ? EnText : previewText.Trim(), Color.Black, Color.White, true, size, 96);
+                        result = _fontImgBuilder.BuildFontImage(fontFileName, imgFileName, isLatinFont ? EnText : previewText.Trim(), Color.Black, Color.White, true, size, 96);
+                        if (!string.IsNullOrWhiteSpace(result))
+                        {
+                            buf.Add(fontFileName + " fail: " + result);
+                        }
 
                         imgFileName = $"{desDir}{Path.GetFileNameWithoutExtension(fontFileName)}_S_B_{size}.png";
-                        _fontImgBuilder.BuildFontImage(fontFileName, imgFileName, isLatinFont ? EnText : previewText.Trim(), Color.White, Color.Black, true, size, 96);
+                        result = _fontImgBuilder.BuildFontImage(fontFileName, imgFileName, isLatinFont ? EnText : previewText.Trim(), Color.White, Color.Black, true, size, 96);
+                        if (!string.IsNullOrWhiteSpace(result))
+                        {
+                            buf.Add(fontFileName + " fail: " + result);
+                        }
                     }
                     break;
             }

@@ -41,9 +41,10 @@ namespace EvdaRio
                 {
                     ExceptionMessage = string.Format("fail: load font, {0}", result);
                 }
-                // Runs even when decoding returned a failure code, so the glyphs may be set
-                // alongside a failure message.
-                _charsInfo = decode.GlyphChars;
+                else
+                {
+                    _charsInfo = decode.GlyphChars;
+                }
             }
             catch (Exception ex)
             {

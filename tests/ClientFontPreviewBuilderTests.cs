@@ -67,18 +67,15 @@ namespace EvdaRio.Tests
             Assert.Equal(pangramInS, File.ReadAllBytes(name + "_S_B_48.png").SequenceEqual(File.ReadAllBytes(name + "_E_B_48.png")));
         }
 
-        [Fact]
-        public void FilesReportABadOtfButNotABadTtf()
+        [Theory]
+        [InlineData("bad.otf")]
+        [InlineData("bad.ttf")]
+        public void FilesReportEachFailedPicture(string name)
         {
-            var builder = new ClientFontPreviewBuilder();
-            var dir = Fonts.NewFolder();
+            var messages = new ClientFontPreviewBuilder().Build(Fonts.NotAFont(name), Fonts.NewFolder(), PreviewText, false);
 
-            var messages = builder.Build(Fonts.NotAFont("bad.otf"), dir, PreviewText, false);
             Assert.Equal(24, messages.Count);
             Assert.All(messages, message => Assert.Contains(" fail: fail: ", message));
-
-            Assert.Empty(builder.Build(Fonts.NotAFont("bad.ttf"), dir, PreviewText, false));
-            Assert.Empty(Directory.GetFiles(dir));
         }
     }
 }
