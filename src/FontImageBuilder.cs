@@ -20,7 +20,7 @@ namespace EvdaRio
         /// Rows are listed Z to A, so the alphabet shows in reading order only if DrawParagraph
         /// places the first entry lowest.
         /// </summary>
-        private static readonly List<string> Paragraph1 = new List<string>
+        private static readonly List<string> EnParagraph = new List<string>
         {
             "VWXYZ", "OPQRSTU", "FGHIJKLMN", "ABCDE"
         };
@@ -122,7 +122,7 @@ namespace EvdaRio
 
                         // Passes 80 and 64 straight to DrawParagraph, covering the whole canvas in
                         // white on a blue background.
-                        painter.DrawParagraph(gh, Paragraph1, new RectangleF(0, 0, 600, 400), 80, 64, Color.White);
+                        painter.DrawParagraph(gh, EnParagraph, new RectangleF(0, 0, 600, 400), 80, 64, Color.White);
 
                         gh.Save();
                     }
