@@ -54,7 +54,7 @@ namespace EvdaRio
                     {
                         string key = $"{Path.GetFileNameWithoutExtension(fontFileName)}_F_W_{size}.png";
                         // OTF fonts go through the glyph typeface manager and TTF fonts through
-                        // the image builder, which also receives 96, presumably the DPI. An empty
+                        // the image builder, which also receives a DPI of 96. An empty
                         // sample text leaves the library to choose the content.
                         var val = _glyphTypefaceManager.BuildFontImageBase64String(fontFileName, "", Color.Black, Color.White, true, size);
                         // The library reports errors in-band as a string starting with "fail: ",
